@@ -26,7 +26,7 @@ namespace DpFileList_Generator
 
         public void handleManageDLCs(object obj)
         {
-
+            System.Diagnostics.Process.Start(Constants.PATH_DLC_CSV);
         }
 
         public void handleAbout(object obj)
@@ -81,14 +81,14 @@ namespace DpFileList_Generator
 
                 // go through every line and check for cpk files, and check corresponding checkbox
                 List<string> checkCpkL = dpFilelistReader.HexToString(cpkList);
+                // Clears the ticks of an earlier list, so only the archives this file lists are ticked.
+                modelView.ListAllCPKs.ForEach(newCbli => newCbli.IsChecked = false);
                 // Nested scan costs archives times names; break stops at the first archive with a
                 // matching name. Names compare case-sensitively via Equals.
                 foreach (string cpkName in checkCpkL)
                 {
                     foreach (NewCBLI newCbli in modelView.ListAllCPKs)
                     {
-                        // Ticks are only set here, never cleared, so archives ticked by an earlier
-                        // list from the same folder stay ticked.
                         if (newCbli != null && newCbli.Name.Equals(cpkName))
                         {
                             newCbli.IsChecked = true;

@@ -48,7 +48,7 @@ namespace DpFileList_Generator
             mainWindow.MySettings.AutomaticUpdatesEnabled = Convert.ToBoolean(checkboxAutomaticUpdates.IsChecked);
             // With no selection this stores an empty string, not null.
             mainWindow.MySettings.AutomaticUpdatesIntervall = Convert.ToString(comboboxIntervall.SelectedValue);
-            // Only updates the in-memory settings; nothing is written to disk here.
+            new XMLHandler().WriteXML(mainWindow.MySettings, Constants.PATH_SETTINGS_XML);
             this.Close();
         }
     }

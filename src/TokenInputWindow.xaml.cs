@@ -55,8 +55,7 @@ namespace DpFileList_Generator
                 Model.MySettings settings = mainWindow.MySettings;
                 settings.Token = token;
                 XMLHandler h = new XMLHandler();
-                // Persists the whole settings object, including any unsaved interval changes,
-                // along with the token.
+                // Persists the whole settings object along with the token.
                 h.WriteXML(settings, Constants.PATH_SETTINGS_XML);
             }
         }
