@@ -25,8 +25,9 @@ namespace DpFileList_Generator.Tests
         private List<CsvDlc> Dlcs()
         {
             string csv = Path.Combine(dir, "dlc.csv");
-            File.WriteAllText(csv, "Name,ScriptHex,CpkHex\nOld," + Convert.ToHexString(Line("e_1.filelist")) + ",-\nNew,"
-                + Convert.ToHexString(Line("e_2.filelist")) + "," + Convert.ToHexString(Line("dlc_2.cpk")) + "\n");
+            File.WriteAllText(csv, "Name,ScriptHex,CpkHex\nOld," + Convert.ToHexString(Line("e_1.filelist")) + ","
+                + Convert.ToHexString(Line("dlc_1.cpk")) + "\nNew," + Convert.ToHexString(Line("e_2.filelist")) + ","
+                + Convert.ToHexString(Line("dlc_2.cpk")) + "\n");
             return Helper.ReadDlcCsv(csv);
         }
 
