@@ -31,8 +31,7 @@ namespace DpFileList_Generator
 
         public void handleAbout(object obj)
         {
-            WindowAbout about = new WindowAbout();
-            about.ShowDialog();
+            new WindowAbout().ShowDialog();
         }
 
 
@@ -60,14 +59,9 @@ namespace DpFileList_Generator
                 List<List<string>> cpkList = dpFilelistReader.ReadDpFileAsHex(settings.DpFileListBinPath);
 
                 //If there is no hex for a dlc in dpFileList.bin, just add CsvDlc at first, so no dlc will be selected
-                CsvDlc newCsv = new CsvDlc();
-                List<CsvDlc> csvDlcTmpList = new List<CsvDlc>
-                {
-                    newCsv
-                };
                 // Strips lines matching the default CsvDlc; the added default makes GetLatestDlc
                 // find no DLC when the list holds none.
-                dpFilelistReader.RemoveLines(csvDlcTmpList, cpkList);
+                dpFilelistReader.RemoveLines(new List<CsvDlc> { new CsvDlc() }, cpkList);
 
                 //Select DLC in combobox
                 List<CsvDlc> list = modelView.DlcCsvList;
