@@ -52,11 +52,9 @@ namespace DpFileList_Generator
                 // window.
                 this.btnSave.Visibility = Visibility.Hidden;
                 this.btnClose.Visibility = Visibility.Visible;
-                Model.MySettings settings = mainWindow.MySettings;
-                settings.Token = token;
-                XMLHandler h = new XMLHandler();
+                mainWindow.MySettings.Token = token;
                 // Persists the whole settings object along with the token.
-                h.WriteXML(settings, Constants.PATH_SETTINGS_XML);
+                new XMLHandler().WriteXML(mainWindow.MySettings, Constants.PATH_SETTINGS_XML);
             }
         }
 
