@@ -64,22 +64,22 @@ namespace DpFileList_Generator
                 dpFilelistReader.RemoveLines(new List<CsvDlc> { new CsvDlc() }, cpkList);
 
                 //Select DLC in combobox
-                List<CsvDlc> list = modelView.DlcCsvList;
+                List<CsvDlc> dlcs = modelView.DlcCsvList;
                 // Must run before the RemoveLines call that follows, because that call deletes the
                 // very lines the newest DLC is read from.
-                modelView.SelectedDlc = dpFilelistReader.GetLatestDlc(list, cpkList);
+                modelView.SelectedDlc = dpFilelistReader.GetLatestDlc(dlcs, cpkList);
 
                 //remove lines, where script (eg. employment_30364193.filelist) and cpk (eg. dlc3_30364193.cpk) is referenced,
                 //because the dlc is already there, no seperate cpk is required.
-                dpFilelistReader.RemoveLines(list, cpkList);
+                dpFilelistReader.RemoveLines(dlcs, cpkList);
 
                 // go through every line and check for cpk files, and check corresponding checkbox
-                List<string> checkCpkL = dpFilelistReader.HexToString(cpkList);
+                List<string> cpkNames = dpFilelistReader.HexToString(cpkList);
                 // Clears the ticks of an earlier list, so only the archives this file lists are ticked.
                 modelView.ListAllCPKs.ForEach(newCbli => newCbli.IsChecked = false);
                 // Nested scan costs archives times names; break stops at the first archive with a
                 // matching name. Names compare case-sensitively via Equals.
-                foreach (string cpkName in checkCpkL)
+                foreach (string cpkName in cpkNames)
                 {
                     foreach (NewCBLI newCbli in modelView.ListAllCPKs)
                     {
