@@ -52,7 +52,7 @@ namespace DpFileList_Generator
                 if (dir != null && !dir.Equals(settings.CpkDirectory))
                 {
                     settings.CpkDirectory = dir;
-                    modelView.ListAllCPKs = getAllCpkFilesV2("cpk", dir);
+                    modelView.ListAllCPKs = getAllCpkFiles("cpk", dir);
                 }
 
                 DpFileListReaderProgram dpFilelistReader = new DpFileListReaderProgram();

@@ -23,7 +23,7 @@ namespace DpFileList_Generator
             DataContext = modelView = new ModelView(MySettings)
             {
                 DlcCsvList = Helper.ReadDlcCsv(Constants.PATH_DLC_CSV),
-                ListAllCPKs = Directory.Exists(MySettings.CpkDirectory) ? Helper.getAllCpkFilesV2("cpk", MySettings.CpkDirectory) : new List<NewCBLI>()
+                ListAllCPKs = Directory.Exists(MySettings.CpkDirectory) ? Helper.getAllCpkFiles("cpk", MySettings.CpkDirectory) : new List<NewCBLI>()
             };
             if (!string.IsNullOrEmpty(MySettings.Token) && TokenService.isJwtValid(MySettings.Token))
             {

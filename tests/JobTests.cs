@@ -49,7 +49,7 @@ namespace DpFileList_Generator.Tests
             File.WriteAllBytes(bin, new[] { "e_1.filelist", "a.cpk", "e_2.filelist", "dlc_2.cpk", "c.cpk" }.SelectMany(Line).ToArray());
             new[] { "a", "b", "c" }.ToList().ForEach(n => File.WriteAllText(Path.Combine(dir, n + ".cpk"), ""));
 
-            Assert.Equal(3, Helper.getAllCpkFilesV2("cpk", dir).Count);
+            Assert.Equal(3, Helper.getAllCpkFiles("cpk", dir).Count);
             (CsvDlc dlc, List<string> names) = Open(bin, Dlcs());
             Assert.Equal("New", dlc.Name);
             Assert.Equal(new[] { "a.cpk", "c.cpk" }, names);

@@ -10,7 +10,7 @@ namespace DpFileList_Generator.Utils
     /// </summary>
     public static class Helper
     {
-        public static List<NewCBLI> getAllCpkFilesV2(string extension, string directory)
+        public static List<NewCBLI> getAllCpkFiles(string extension, string directory)
         {
             return Directory.GetFiles(directory, "*." + extension).Select(file => new NewCBLI { Name = Path.GetFileName(file) }).ToList();
         }
