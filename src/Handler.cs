@@ -59,8 +59,7 @@ namespace DpFileList_Generator
                 List<List<string>> cpkList = dpFilelistReader.ReadDpFileAsHex(settings.DpFileListBinPath);
 
                 //If there is no hex for a dlc in dpFileList.bin, just add CsvDlc at first, so no dlc will be selected
-                // Strips lines matching the default CsvDlc; the added default makes GetLatestDlc
-                // find no DLC when the list holds none.
+                // Strips lines matching the default CsvDlc.
                 dpFilelistReader.RemoveLines(new List<CsvDlc> { new CsvDlc() }, cpkList);
 
                 //Select DLC in combobox
